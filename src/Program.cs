@@ -16,7 +16,7 @@ namespace Brarivel
             try { 
                 // Settings and sound files can be located relative to this folder, which is the
                 // directory holding the running executable.
-                pathBase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                pathBase = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
                 // Get returns "-" when "dominio" is absent, so the settings dialog opens modally
                 // only until a domain is saved.
