@@ -41,15 +41,14 @@ namespace Brarivel
         {
             try
             {
-                // Only "Main" is opened writable, because SetValue needs write access. A missing
-                // subkey makes OpenSubKey return null and the next call throw.
-                RegistryKey rkInternetExplorer = Registry.CurrentUser
-                    .OpenSubKey("Software")
-                    .OpenSubKey("Microsoft")
-                    .OpenSubKey("Internet Explorer")
-                    .OpenSubKey("Main", true);
-                // Any failure is only shown as full exception text and is never rethrown.
-                rkInternetExplorer.SetValue("Disable Auto SIP", v, RegistryValueKind.String);
+                // Only "Main" is opened, writable, because SetValue needs write access, and it is
+                // closed on leaving. A missing key makes OpenSubKey return null and SetValue throw.
+                using (RegistryKey rkInternetExplorer = Registry.CurrentUser
+                    .OpenSubKey(@"Software\Microsoft\Internet Explorer\Main", true))
+                {
+                    // Any failure is only shown as full exception text and is never rethrown.
+                    rkInternetExplorer.SetValue("Disable Auto SIP", v, RegistryValueKind.String);
+                }
             }
 
             catch (Exception ex) { MessageBox.Show( ex.ToString() ); }
