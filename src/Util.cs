@@ -11,7 +11,7 @@ namespace Brarivel
         /// These are the cmdShow values passed to ShowWindow: 0 hides the window and 1 shows it
         /// normally.
         /// </summary>
-        private const Int32 SW_HIDEWINDOW = 0x00000000;
+        private const Int32 SW_HIDE = 0x00000000;
         private const Int32 SW_SHOWNORMAL = 0x00000001;
 
         // https://docs.microsoft.com/en-us/windows/win32/api/winuser/nf-winuser-findwindowa
@@ -27,7 +27,7 @@ namespace Brarivel
         {
             IntPtr hWnd = FindWindow("HHTaskBar", string.Empty);
 
-            ShowWindow(hWnd, SW_HIDEWINDOW);
+            ShowWindow(hWnd, SW_HIDE);
         }
 
         public static void showTaskbar()
