@@ -22,9 +22,9 @@ namespace Brarivel
                 // only until a domain is saved.
                 if (Config.get("dominio", "-").CompareTo("-") == 0)
                 {
-                    Configuracoes t = new Configuracoes();
-                    t.ShowDialog();
-                    t.Focus();
+                    Configuracoes configuracoes = new Configuracoes();
+                    configuracoes.ShowDialog();
+                    configuracoes.Focus();
                 }
 
                 Application.Run(new Tela());

@@ -86,33 +86,33 @@ namespace Brarivel
         {
             semDominio(() =>
             {
-                Configuracoes t = new Configuracoes();
-                t.Show();
+                Configuracoes configuracoes = new Configuracoes();
+                configuracoes.Show();
                 List<string> vistos = comFormularios(f =>
                 {
-                    if (f != t) f.Close();
-                }, () => salvar(t, "   "));
+                    if (f != configuracoes) f.Close();
+                }, () => salvar(configuracoes, "   "));
 
                 Assert.Equal(new[] { "Configuracoes", "MessageBoxForm" }, vistos);
                 Assert.Equal("-", Config.get("dominio", "-"));
-                Assert.True(t.Visible);
-                t.Close();
+                Assert.True(configuracoes.Visible);
+                configuracoes.Close();
             });
         }
 
         [Fact]
         public void TelaDesabilitaOAutoSipEnquantoAberta()
         {
-            Tela t = new Tela();
+            Tela tela = new Tela();
             object aberta = null;
             comFormularios(f =>
             {
-                if (f != t) f.Close();
+                if (f != tela) f.Close();
             }, () =>
             {
-                t.Show();
+                tela.Show();
                 aberta = autoSip();
-                t.Close();
+                tela.Close();
             });
 
             Assert.Equal("1", aberta);
